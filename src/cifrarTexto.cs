@@ -57,7 +57,7 @@ public class cifrarTexto
     {
         try
         {
-            System.Security.Cryptography.AesCryptoServiceProvider aesprovider = new System.Security.Cryptography.AesCryptoServiceProvider();
+            using System.Security.Cryptography.AesCryptoServiceProvider aesprovider = new System.Security.Cryptography.AesCryptoServiceProvider();
             string strpassword = "AAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAA=";
             string stralt = "AAAAAAAAAAAAAAAAAAAAAA==";
             byte[] bytekey = System.Convert.FromBase64String(strpassword);
