@@ -18,7 +18,6 @@ public class cifrarTexto
     public static string cifrar_AES(string strtoencrypt)
     {
         byte[] arreglobytes = System.Text.Encoding.UTF8.GetBytes(strtoencrypt);
-        string texto_encode = System.Convert.ToBase64String(arreglobytes);
         string strpassword = "AAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAA=";
         string stralt = "AAAAAAAAAAAAAAAAAAAAAA==";
 
@@ -38,8 +37,7 @@ public class cifrarTexto
 
             using (System.Security.Cryptography.CryptoStream cryptostream = new System.Security.Cryptography.CryptoStream(ememoria, aes.CreateEncryptor(aes.Key, aes.IV), System.Security.Cryptography.CryptoStreamMode.Write))
             {
-                byte[] buffer = System.Convert.FromBase64String(texto_encode);
-                cryptostream.Write(buffer, 0, buffer.Length);
+                cryptostream.Write(arreglobytes, 0, arreglobytes.Length);
                 cryptostream.FlushFinalBlock();
             }
         }
@@ -74,7 +72,7 @@ public class cifrarTexto
             using (System.Security.Cryptography.ICryptoTransform icryptotransform = aesprovider.CreateDecryptor())
             {
                 byte[] valordesencriptado = icryptotransform.TransformFinalBlock(encryptedbytes, 0, encryptedbytes.Length);
-                return System.Text.Encoding.UTF8.GetString(System.Convert.FromBase64String(System.Convert.ToBase64String(valordesencriptado)));
+                return System.Text.Encoding.UTF8.GetString(valordesencriptado);
             }
         }
         catch (Exception e)
